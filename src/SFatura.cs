@@ -5,10 +5,9 @@ using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using Microsoft.VisualBasic.CompilerServices;
 using ObredexEntegratorCommon.Obredex.Ent.Common.Enums;
-using ObredexEntegratorCommon.Obredex.Ent.Data.Model.EFatura;
 using ObredexEntegratorCommon.Obredex.Ent.Data.Model.Kullanici;
 using PrivaRex.SFaturaEDM;
-using FaturaFisModel = ObredexEntegratorCommon.Obredex.Ent.Data.Model.EFatura.EFATFIS;
+using FaturaFisModel = PrivaRex.SFatura.EFATFIS;
 
 namespace PrivaRex
 {
