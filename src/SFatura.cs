@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using Microsoft.VisualBasic.CompilerServices;
@@ -67,9 +68,14 @@ namespace PrivaRex
 		{
 			EFaturaEDMPortClient client = new EFaturaEDMPortClient();
 			LogoutRequest request = new LogoutRequest();
+			// The logout must carry the open session, so its id is kept across the header reset
+			// and cleared only after the call.
+			string oturum = SFatura.Parameters.Header.SESSION_ID;
 			HazirlaHeader();
+			SFatura.Parameters.Header.SESSION_ID = oturum;
 			request.REQUEST_HEADER = SFatura.Parameters.Header;
 			client.Logout(request);
+			SFatura.Parameters.Header.SESSION_ID = "0";
 		}
 
 		/// <summary>
@@ -158,7 +164,7 @@ namespace PrivaRex
 					FATFISALICI = baslik.RECEIVER,
 					FATFISGONDERICIUNVAN = baslik.SUPPLIER,
 					FATFISALICIUNVAN = baslik.CUSTOMER,
-					FATFISTAR = Conversions.ToDate(baslik.ISSUE_DATE.ToString("dd.MM.yyyy HH:mm:ss")),
+					FATFISTAR = DateTime.ParseExact(baslik.ISSUE_DATE.ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture), "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture),
 					FATFISTARDURUM = baslik.ISSUE_DATESpecified,
 					FATFISGONDERICIETIKET = baslik.FROM,
 					FATFISALICIETIKET = baslik.TO,

@@ -82,9 +82,9 @@ namespace PrivaRex
                 var responseLogout = new LogoutResponse();
                 var requestLogout = new LogoutRequest();
 
-                // Only the header is changed and sent here; after this line SESSION_ID is "0", so
-                // any service call made before the next Login carries no session.
-                Parameters.Header.SESSION_ID = "0";
+                // Only the header is changed and sent here. It keeps the open session's id, so the
+                // service closes that session; SESSION_ID is "0" after the call, so any service
+                // call made before the next Login carries no session.
                 Parameters.Header.CLIENT_TXN_ID = "0807c808-8270-4d59-82b4-4c445b013aa0";
                 Parameters.Header.ACTION_DATE = DateTime.Now;
                 Parameters.Header.ACTION_DATESpecified = true;
@@ -95,6 +95,7 @@ namespace PrivaRex
                 Parameters.Header.COMPRESSED = "N";
                 requestLogout.REQUEST_HEADER = Parameters.Header;
                 responseLogout = clientNew.Logout(requestLogout);
+                Parameters.Header.SESSION_ID = "0";
             }
             catch (Exception ex)
             {

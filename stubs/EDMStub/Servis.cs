@@ -139,17 +139,20 @@ namespace EDMStub
                     return new F.LoginResponse { SESSION_ID = Giris(r.USER_NAME, r.PASSWORD) };
                 case I.LoginRequest r:
                     return new I.LoginResponse { SESSION_ID = Giris(r.USER_NAME, r.PASSWORD) };
-                case F.LogoutRequest:
-                    return new F.LogoutResponse();
-                case I.LogoutRequest:
-                    return new I.LogoutResponse();
             }
-            if (!oturumlar.Contains((string)((dynamic)istek).REQUEST_HEADER.SESSION_ID))
+            string oturum = ((dynamic)istek).REQUEST_HEADER.SESSION_ID;
+            if (!oturumlar.Contains(oturum))
             {
                 throw new FaultException("No open session.");
             }
             switch (istek)
             {
+                case F.LogoutRequest:
+                    oturumlar.Remove(oturum);
+                    return new F.LogoutResponse();
+                case I.LogoutRequest:
+                    oturumlar.Remove(oturum);
+                    return new I.LogoutResponse();
                 case F.GetInvoiceRequest r:
                     return new F.GetInvoiceResponse { INVOICE = faturalar.Where(f => Uyar(r.INVOICE_SEARCH_KEY, f.HEADER, f.ID, f.UUID)).Select(f => Kopya(f, r.HEADER_ONLY)).ToArray() };
                 case I.GetDespatchRequest r:

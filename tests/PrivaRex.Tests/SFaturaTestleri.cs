@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using System.Text;
@@ -48,6 +49,8 @@ namespace PrivaRex.Tests
             Assert.True(fatura.FATFISGUMRRUKIHRTARKONT);
             Assert.False(liste[1].FATFISGUMRRUKIHRTARKONT);
             Assert.Equal("<Invoice><ID>ANA2026000000101</ID></Invoice>", Encoding.UTF8.GetString(fatura.XMLSTR));
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Assert.Equal(new DateTime(2026, 11, 2, 10, 15, 30), Ara(DateTime.MinValue, DateTime.MinValue, Yon.Gelen)[0].FATFISTAR);
         }
 
         [Fact]
