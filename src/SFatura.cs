@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
-using System.Runtime.CompilerServices;
-using System.ServiceModel;
 using Microsoft.VisualBasic.CompilerServices;
 using ObredexEntegratorCommon.Obredex.Ent.Common.Enums;
 using ObredexEntegratorCommon.Obredex.Ent.Data.Model.Kullanici;
