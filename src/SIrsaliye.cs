@@ -41,7 +41,6 @@ namespace PrivaRex
             try
             {
                 var clientNew = new EIrsaliyeEDMPortClient();
-                var responseLogin = new LoginResponse();
                 var requestLogin = new LoginRequest();
 
                 // SESSION_ID is reset to "0" before login, so the request goes out without the id
@@ -59,7 +58,7 @@ namespace PrivaRex
                 requestLogin.PASSWORD = Parameters.Password;
                 requestLogin.REQUEST_HEADER = Parameters.Header;
                 requestLogin.USER_NAME = Parameters.UserName;
-                responseLogin = clientNew.Login(requestLogin);
+                var responseLogin = clientNew.Login(requestLogin);
 
                 // After a successful login, the client that made the login call replaces the
                 // instance client, and all later operations use it.
@@ -79,7 +78,6 @@ namespace PrivaRex
             try
             {
                 var clientNew = new EIrsaliyeEDMPortClient();
-                var responseLogout = new LogoutResponse();
                 var requestLogout = new LogoutRequest();
 
                 // Only the header is changed and sent here. It keeps the open session's id, so the
@@ -94,7 +92,7 @@ namespace PrivaRex
                 Parameters.Header.CHANNEL_NAME = "EDM test company";
                 Parameters.Header.COMPRESSED = "N";
                 requestLogout.REQUEST_HEADER = Parameters.Header;
-                responseLogout = clientNew.Logout(requestLogout);
+                clientNew.Logout(requestLogout);
                 Parameters.Header.SESSION_ID = "0";
             }
             catch (Exception ex)
@@ -241,7 +239,6 @@ namespace PrivaRex
                 DESPATCH[] dataIrsaliye;
                 MarkDespatchRequestMARK _mark = new MarkDespatchRequestMARK();
                 MarkDespatchRequest requestOkunduIrsaliye = new MarkDespatchRequest();
-                MarkDespatchResponse responceOkunduIrsaliye = new MarkDespatchResponse();
                 // All filters apply, so empty filters with wide dates mark every matching waybill.
                 // The result is true whenever no exception is thrown; the response is not
                 // inspected.
@@ -251,7 +248,7 @@ namespace PrivaRex
                 _mark.DESPATCH = dataIrsaliye;
                 requestOkunduIrsaliye.REQUEST_HEADER = Parameters.Header;
                 requestOkunduIrsaliye.MARK = _mark;
-                responceOkunduIrsaliye = EdmIrsaliyeClient.MarkDespatch(requestOkunduIrsaliye);
+                EdmIrsaliyeClient.MarkDespatch(requestOkunduIrsaliye);
                 LogOut();
                 return true;
             }
@@ -271,11 +268,10 @@ namespace PrivaRex
             {
                 Login();
                 SendDespatchResponseWithServerSignRequest requestIrsaliyeYanit = new SendDespatchResponseWithServerSignRequest();
-                SendDespatchResponseWithServerSignResponse responceIrsaliyeYanit = new SendDespatchResponseWithServerSignResponse();
                 requestIrsaliyeYanit.REQUEST_HEADER = Parameters.Header;
                 // The status string is passed unchanged as İslemOnayRed.
                 requestIrsaliyeYanit.DESPATCHLINERESPONSE = new DESPATCHLINERESPONSE[] { new DESPATCHLINERESPONSE() { UUID = UUID, STATUS = İslemOnayRed } };
-                responceIrsaliyeYanit = EdmIrsaliyeClient.SendDespatchResponseWithServerSign(requestIrsaliyeYanit);
+                EdmIrsaliyeClient.SendDespatchResponseWithServerSign(requestIrsaliyeYanit);
                 LogOut();
             }
             catch (Exception ex)
@@ -293,10 +289,9 @@ namespace PrivaRex
             {
                 Login();
                 var sonucCheckCunter = new CheckCounterRequest();
-                CheckCounterResponse sonucResCheckCounter = new CheckCounterResponse();
 
                 sonucCheckCunter.REQUEST_HEADER = Parameters.Header;
-                sonucResCheckCounter = EdmIrsaliyeClient.CheckCounter(sonucCheckCunter);
+                var sonucResCheckCounter = EdmIrsaliyeClient.CheckCounter(sonucCheckCunter);
                 LogOut();
                 return sonucResCheckCounter.COUNTER_LEFT;
             }
@@ -316,11 +311,11 @@ namespace PrivaRex
             {
                 CheckUserRequest sonucKullaniciList = new CheckUserRequest();
                 GIBUSER modelKulUser = new GIBUSER();
-                if (KulTcVkn.ToString().Trim() != "")
+                if (KulTcVkn.Trim() != "")
                 {
                     modelKulUser.IDENTIFIER = KulTcVkn;
                 }
-                if (KulUnvan.ToString().Trim() != "")
+                if (KulUnvan.Trim() != "")
                 {
                     modelKulUser.TITLE = KulUnvan;
                 }
@@ -379,7 +374,6 @@ namespace PrivaRex
             try
             {
                 var irsaliyeNew = new SendDespatchRequest();
-                var irsaliyeRes = new SendDespatchResponse();
                 var sender = new SendDespatchRequestSENDER() { vkn = "1234567890", alias = "urn:mail:sender@company.example" };
                 var receiver = new SendDespatchRequestRECEIVER() { vkn = "5555551183", alias = "urn:mail:defaultgb@edmbilisim.com.tr" };
 
