@@ -105,7 +105,7 @@ namespace PrivaRex
         {
             try
             {
-                var sonucIrsaliyeList = new GetDespatchRequest();
+                var requestIrsaliyeList = new GetDespatchRequest();
                 var modelIrsaliyeSearchKey = new GetDespatchRequestDESPATCH_SEARCH_KEY();
                 // A year of 1 (DateTime.MinValue) or 1900 means no start date; the Specified flag
                 // stays false, so the field is left out of the request.
@@ -150,16 +150,16 @@ namespace PrivaRex
                 modelIrsaliyeSearchKey.READ_INCLUDEDSpecified = true;
                 modelIrsaliyeSearchKey.CONNECTORSTATUSDESCRIPTION = IrsaliyeDurum;
 
-                sonucIrsaliyeList.REQUEST_HEADER = Parameters.Header;
-                sonucIrsaliyeList.DESPATCH_SEARCH_KEY = modelIrsaliyeSearchKey;
+                requestIrsaliyeList.REQUEST_HEADER = Parameters.Header;
+                requestIrsaliyeList.DESPATCH_SEARCH_KEY = modelIrsaliyeSearchKey;
                 // When HEADER_ONLY is null or empty, neither HEADER_ONLY nor the content type is
                 // set, and _type is ignored.
                 if (!string.IsNullOrEmpty(HEADER_ONLY))
                 {
-                    sonucIrsaliyeList.HEADER_ONLY = HEADER_ONLY;
-                    sonucIrsaliyeList.DESPATCH_CONTENT_TYPE = _type;
+                    requestIrsaliyeList.HEADER_ONLY = HEADER_ONLY;
+                    requestIrsaliyeList.DESPATCH_CONTENT_TYPE = _type;
                 }
-                return EdmIrsaliyeClient.GetDespatch(sonucIrsaliyeList);
+                return EdmIrsaliyeClient.GetDespatch(requestIrsaliyeList);
             }
             catch (Exception ex)
             {
@@ -288,12 +288,12 @@ namespace PrivaRex
             try
             {
                 Login();
-                var sonucCheckCunter = new CheckCounterRequest();
+                var requestCheckCounter = new CheckCounterRequest();
 
-                sonucCheckCunter.REQUEST_HEADER = Parameters.Header;
-                var sonucResCheckCounter = EdmIrsaliyeClient.CheckCounter(sonucCheckCunter);
+                requestCheckCounter.REQUEST_HEADER = Parameters.Header;
+                var responseCheckCounter = EdmIrsaliyeClient.CheckCounter(requestCheckCounter);
                 LogOut();
-                return sonucResCheckCounter.COUNTER_LEFT;
+                return responseCheckCounter.COUNTER_LEFT;
             }
             catch (Exception ex)
             {
@@ -309,7 +309,7 @@ namespace PrivaRex
         {
             try
             {
-                CheckUserRequest sonucKullaniciList = new CheckUserRequest();
+                CheckUserRequest requestKullaniciList = new CheckUserRequest();
                 GIBUSER modelKulUser = new GIBUSER();
                 if (KulTcVkn.Trim() != "")
                 {
@@ -319,9 +319,9 @@ namespace PrivaRex
                 {
                     modelKulUser.TITLE = KulUnvan;
                 }
-                sonucKullaniciList.REQUEST_HEADER = Parameters.Header;
-                sonucKullaniciList.USER = modelKulUser;
-                return EdmIrsaliyeClient.CheckUser(sonucKullaniciList);
+                requestKullaniciList.REQUEST_HEADER = Parameters.Header;
+                requestKullaniciList.USER = modelKulUser;
+                return EdmIrsaliyeClient.CheckUser(requestKullaniciList);
             }
             catch (Exception ex)
             {
